@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class WaterFountainScript : MonoBehaviour
+{
+	public PlayerScript player;
+	public Transform playerposition;
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+		if (Input.GetMouseButtonDown(0) && Time.timeScale != 0)
+		{
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit raycastHit;
+			// Any collider named "WaterFountain" counts, not only this one, so the 15-unit
+			// distance check is what ties the click to this fountain.
+			if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.name == "WaterFountain" && Vector3.Distance(playerposition.position, this.transform.position) < 15 && player.stamina < 100)
+			{
+				player.stamina = 100;
+			}
+		}
+	}
+}
