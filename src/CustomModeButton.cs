@@ -14,6 +14,8 @@ public class CustomModeButton : MonoBehaviour
     {
         button = GetComponent<Button>();
         button.onClick.AddListener(StartGame);
+        // Custom mode is off until the custom screen is opened; CustomModeChecker reads this key.
+        PlayerPrefs.SetString("CustomMode", "False");
     }
 
     void StartGame()
@@ -23,6 +25,7 @@ public class CustomModeButton : MonoBehaviour
         if (this.name == "CustomButton")
         {
             CustomModeScreen.SetActive(true);
+            PlayerPrefs.SetString("CustomMode", "True");
 			BAL_Mainmenu.Stop();
 			mus_Intro.Stop();
         }

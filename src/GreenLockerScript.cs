@@ -13,6 +13,7 @@ public class GreenLockerScript : MonoBehaviour
     public Material Loc_Close;
     public Material Loc_Open;
     public PlayerScript player;
+    public GameControllerScript gc;
 
     // Start is called before the first frame update
     void Start()
@@ -39,5 +40,6 @@ public class GreenLockerScript : MonoBehaviour
         Unlocked = true;
         // Unlocking gives the player one second of "locker" guilt.
         player.ResetGuilt("locker", 1f);
+        gc.CollectItem(v);
     }
 }

@@ -98,9 +98,9 @@ public class MathChildScript : MonoBehaviour
     void FixedUpdate()
     {
         Vector3 direction = (player.position - transform.position);
-        // Layer mask 3 means layers 0 and 1 only; all non-short-circuit & operators mean hitInfo
-        // is read even when the ray misses, so hitInfo.transform must be present for this to run.
-        if (Physics.Raycast(transform.position + Vector3.up * 2f, direction, out var hitInfo, float.PositiveInfinity, 3, QueryTriggerInteraction.Ignore) & hitInfo.transform.tag == "Player" & MathCool <= 0f & MathDone == false & playerScript.NameTagActive == false)
+        // Layer mask 3 means layers 0 and 1 only; && after the Raycast keeps hitInfo from being
+        // read when the ray misses.
+        if (Physics.Raycast(transform.position + Vector3.up * 2f, direction, out var hitInfo, float.PositiveInfinity, 3, QueryTriggerInteraction.Ignore) && hitInfo.transform.tag == "Player" & MathCool <= 0f & MathDone == false & playerScript.NameTagActive == false)
         {
             playerSeen = true;
             TargetPlayer();

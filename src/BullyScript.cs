@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BullyScript : MonoBehaviour
+{
+	public bool active;
+}

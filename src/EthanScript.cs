@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EthanScript : MonoBehaviour
+{
+	public bool active;
+}

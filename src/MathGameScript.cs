@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MathGameScript : MonoBehaviour
+{
+	public GameControllerScript gc;
+	public BaldiScript baldiScript;
+	public Vector3 playerPosition;
+}

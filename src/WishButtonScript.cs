@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class WishButtonScript : MonoBehaviour
+{
+	public GameControllerScript gc;
+	public WishActivatorScript wishActivator;
+}
