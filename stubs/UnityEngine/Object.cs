@@ -90,6 +90,7 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component => (T)Attach(Activator.CreateInstance<T>());
+		public Component AddComponent(Type componentType) => Attach((Component)Activator.CreateInstance(componentType));
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public void SetActive(bool value) => activeSelf = value;
 		public bool CompareTag(string tag) => this.tag == tag;
