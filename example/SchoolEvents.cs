@@ -102,7 +102,7 @@ public class SchoolEvents
 		Party.shadowBaldi = Inactive<ShadowBaldiScript>();
 		Party.frannieScript = Inactive<FrannieScript>();
 		Party.mathChild = Inactive<MathChildScript>();
-		foreach (MonoBehaviour script in Events.Append<MonoBehaviour>(Lockdown.countdown))
+		foreach (MonoBehaviour script in Events.Concat(new MonoBehaviour[] { Lockdown.countdown, FancyGraphics }))
 			WirePlain(script);
 		foreach (GameObject normal in typeof(VendingMachineChangeEvent).GetFields().Where(f => f.Name.StartsWith("NormVen")).Select(f => f.GetValue(VendingMachineChange)))
 			normal.SetActive(true);
