@@ -10,7 +10,6 @@ public class AILocationSelectorScript : MonoBehaviour
 	public Transform[] hallwayLocation;
 	public Transform[] fancyGraphicsLocation;
 	public Transform[] rulerLocation;
-	public int id;
 
 	public void GetNewTarget()
 	{
@@ -35,7 +34,6 @@ public class AILocationSelectorScript : MonoBehaviour
 	void MoveTo(Transform[] location)
 	{
 		// The integer overload leaves out the top, so every entry is as likely as the others.
-		id = Random.Range(0, location.Length);
-		transform.position = location[id].position;
+		transform.position = location[Random.Range(0, location.Length)].position;
 	}
 }

@@ -31,7 +31,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
 
 	public static class Input
 	{
@@ -63,7 +63,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum CursorLockMode { None, Locked, Confined }
+	public enum CursorLockMode { None, Locked }
 
 	public static class Cursor
 	{
@@ -93,7 +93,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) => prefs[key] = value;
 		public static void SetInt(string key, int value) => prefs[key] = value;
 		public static void SetString(string key, string value) => prefs[key] = value;
-		public static bool HasKey(string key) => prefs.ContainsKey(key);
 		public static void DeleteAll() => prefs.Clear();
 	}
 }

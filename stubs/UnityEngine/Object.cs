@@ -73,8 +73,6 @@ namespace UnityEngine
 		public bool activeInHierarchy => activeSelf && inScene && !destroyed;
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -102,7 +100,7 @@ namespace UnityEngine
 	{
 		public Vector3 position { get; set; }
 		public Quaternion rotation { get; set; } = Quaternion.identity;
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 		public Vector3 forward => rotation * Vector3.forward;
 
 		public void Rotate(Vector3 eulers) => rotation = rotation * Quaternion.Euler(eulers);

@@ -35,8 +35,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Transform transform => collider ? collider.transform : null;
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
@@ -64,7 +62,7 @@ namespace UnityEngine
 				if (Enter(origin, d, c.Bounds) is float t && t <= nearest)
 				{
 					nearest = t;
-					hitInfo = new RaycastHit { collider = c, point = origin + d * t, distance = t };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider;
