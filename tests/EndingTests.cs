@@ -106,7 +106,11 @@ public class EndingTests : SceneTest
 		speech.audioDevice = zone.gameObject.AddComponent<AudioSource>();
 		speech.audioDevice.clip = Clip(2f);
 		speech.AmbienceSound = Plain();
-		Box("Player", 5f, 0f, 0f);
+		Box("Baldi", 5f, 0f, 0f);
+		BoxCollider player = Box("Player", 0f, 0f, 0f);
+		Run(0.5f);
+		Assert.True(speech.AmbienceSound.activeSelf);
+		player.transform.position = new Vector3(5f, 0f, 0f);
 		Run(1f);
 		Assert.False(speech.AmbienceSound.activeSelf);
 		Assert.Empty(Host.scenesLoaded);

@@ -280,6 +280,9 @@ public class MenuTests : SceneTest
 		Assert.Single(screens, s => s.activeSelf);
 
 		Array.ForEach(screens, s => s.SetActive(false));
+		tip.TipChooser = 72f;
+		Run(0.1f);
+		Assert.DoesNotContain(screens, s => s.activeSelf);
 		tip.TipChooser = 64f;
 		Run(0.1f);
 		Assert.StartsWith("Tip: The circuit breaker", tip.LoadingText.text);
