@@ -89,7 +89,7 @@ namespace UnityEngine
 		}
 
 		static List<Collider> Colliders() =>
-			Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+			Host.Components<Collider>().Where(c => c.enabled).ToList();
 
 		static bool Overlap((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b) =>
 			a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y && a.min.z <= b.max.z && b.min.z <= a.max.z;
@@ -98,7 +98,7 @@ namespace UnityEngine
 		// trigger get OnTriggerEnter once on entering and OnTriggerStay while inside, on both objects.
 		internal static void Step(float dt)
 		{
-			foreach (Rigidbody body in Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
+			foreach (Rigidbody body in Host.Components<Rigidbody>())
 				body.transform.position += body.velocity * dt;
 
 			List<Collider> colliders = Colliders();

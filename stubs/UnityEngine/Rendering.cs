@@ -65,8 +65,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		// The active camera tagged MainCamera.
-		public static Camera main => Host.objects.Where(o => o.activeInHierarchy && o.CompareTag("MainCamera"))
-			.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c && c.enabled);
+		public static Camera main => Host.Components<Camera>().FirstOrDefault(c => c.enabled && c.tag == "MainCamera");
 
 		// The cursor is locked in the centre in play, so every ray goes out along the view.
 		public Ray ScreenPointToRay(Vector3 position) => new Ray(transform.position, transform.forward);
