@@ -10,9 +10,9 @@ public class OnAndOffButton : MonoBehaviour
     public Text PTText;
     public Text BULText;
     public Text ACText;
-    public float PT;
-    public float BUL;
-    public float AC;
+    public static float PT;
+    public static float BUL;
+    public static float AC;
     // Start is called before the first frame update
     void Start()
     {

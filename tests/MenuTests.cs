@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -104,26 +105,30 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void SettingPanelButtonsStepTheSettingTheirNameSaysAndSaveAllThree()
+	public void SettingPanelButtonsShareTheirSettingsSoAClickOnAnyStepsItsOwn()
 	{
 		PlayerPrefs.SetFloat("BULOnOff", 1f);
-		var panel = Button<OnAndOffButton>("ACOnButton");
-		panel.PTText = Add<Text>();
-		panel.BULText = Add<Text>();
-		panel.ACText = Add<Text>();
+		Text pt = Add<Text>(), bul = Add<Text>(), ac = Add<Text>();
+		var panel = new Dictionary<string, OnAndOffButton>();
+		foreach (string name in new[] { "PTOffButton", "PTOnButton", "BULOffButton", "BULOnButton", "ACOffButton", "ACOnButton" })
+		{
+			var button = panel[name] = Button<OnAndOffButton>(name);
+			(button.PTText, button.BULText, button.ACText) = (pt, bul, ac);
+		}
 		Run(0.1f);
-		Assert.Equal(("Off", "On", "Off"), (panel.PTText.text, panel.BULText.text, panel.ACText.text));
+		Assert.Equal(("Off", "On", "Off"), (pt.text, bul.text, ac.text));
 
-		Click(panel);
-		Click(panel);
+		Click(panel["PTOnButton"]);
+		Click(panel["PTOnButton"]);
+		Click(panel["BULOffButton"]);
+		Click(panel["ACOnButton"]);
 		Run(0.1f);
-		Assert.Equal("On", panel.ACText.text);
-		Assert.Equal((0f, 1f, 1f), (PlayerPrefs.GetFloat("PTOnOff"), PlayerPrefs.GetFloat("BULOnOff"), PlayerPrefs.GetFloat("ACOnOff")));
+		Assert.Equal(("On", "Off", "On"), (pt.text, bul.text, ac.text));
+		Assert.Equal((1f, 0f, 1f), (PlayerPrefs.GetFloat("PTOnOff"), PlayerPrefs.GetFloat("BULOnOff"), PlayerPrefs.GetFloat("ACOnOff")));
 
-		panel.name = "ACOffButtons";
-		Click(panel);
+		Click(panel["PTOffButton"]);
 		Run(0.1f);
-		Assert.Equal(1f, PlayerPrefs.GetFloat("ACOnOff"));
+		Assert.Equal(("Off", 0f), (pt.text, PlayerPrefs.GetFloat("PTOnOff")));
 	}
 
 	[Fact]
