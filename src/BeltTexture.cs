@@ -20,7 +20,7 @@ public class BeltTexture : MonoBehaviour
         // Offset comes from total time, not from accumulated speed, so flipping the sign jumps the
         // texture position instead of reversing it smoothly.
         float offset = Time.time * BeltSpeed;
-        ConveyorTexture.material.SetTextureOffset("_MainTex", new Vector2(0, offset));
+        ConveyorTexture.sharedMaterial.SetTextureOffset("_MainTex", new Vector2(0, offset));
     }
 
     void FixedUpdate()

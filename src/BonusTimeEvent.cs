@@ -135,10 +135,10 @@ public class BonusTimeEvent : MonoBehaviour
 		}
 	}
 
-	void FixedUpdate()
+	void LateUpdate()
 	{
-		// Runs in FixedUpdate, so while timeScale is 0 this may not run at all; resuming unpauses
-		// on the next physics step.
+		// Runs in LateUpdate, every frame even while timeScale is 0, so the music pauses with the
+		// game and resumes with it.
 		if (audioDevice.isPlaying && Time.timeScale == 0)
 		{
 			audioDevice.Pause();

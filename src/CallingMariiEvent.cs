@@ -88,7 +88,7 @@ public class CallingMariiEvent : MonoBehaviour
 	/// Pauses the bell while the game is paused with timeScale 0, and resumes it when time runs
 	/// again.
 	/// </summary>
-	void FixedUpdate()
+	void LateUpdate()
 	{
 		if (audioDevice.isPlaying && Time.timeScale == 0)
 		{// ポーズ

@@ -164,13 +164,13 @@ public class CirnoScript : MonoBehaviour
 			ReleasingPower = false;
 		}
 
-		// This runs every frame and overrides the speed set by TargetPlayer. The chase speed of 25
-		// or 19 only holds until the next frame.
+		// While neither chasing nor charging, the wander speed follows the flood: 14 during it, 20
+		// otherwise. The chase speed comes from TargetPlayer.
 		if(FloodEvent.started & (!ReleasingPower & !playerSeen))
 		{
 			agent.speed = 14f;
 		}
-		else { agent.speed = 20f; }
+		else if (!ReleasingPower & !playerSeen) { agent.speed = 20f; }
 
 		if (HitVoiceTimer > 0 & PowerSpilted)
 		{

@@ -114,7 +114,7 @@ public class FloodEvent : MonoBehaviour {
 
 	}
 
-	void FixedUpdate() {
+	void LateUpdate() {
 		//Audio Pausing
 		if (audioDevice.isPlaying && Time.timeScale == 0f) {
 			audioDevice.Pause ();

@@ -94,7 +94,7 @@ public class FogEvent : MonoBehaviour {
 
 	}
 	
-	void FixedUpdate() {
+	void LateUpdate() {
 		//Audio Pausing
 		if (audioDevice.isPlaying && Time.timeScale == 0f) {
 			audioDevice.Pause ();

@@ -103,12 +103,8 @@ public class FrannieScript : MonoBehaviour {
 		} else if (WishMade) {
 			spriteImage.sprite = wandUnLitSprite;
 		}
-	}
 
-	void FixedUpdate() {
-
-		// This input check runs in FixedUpdate, so a click can be missed on a frame with no fixed
-		// step or seen twice.
+		// Read in Update, so a click is handled once, on the frame it happens.
 		if (Input.GetMouseButtonDown (0)) {
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			 
@@ -122,6 +118,9 @@ public class FrannieScript : MonoBehaviour {
 				}
 			}
 		}
+	}
+
+	void FixedUpdate() {
 
 		// A new destination is chosen only once the agent has nearly stopped and the 1 second
 		// cooldown has passed.

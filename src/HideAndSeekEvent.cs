@@ -92,7 +92,7 @@ public class HideAndSeekEvent : MonoBehaviour
         }        
     }
 
-    private void FixedUpdate() {
+    private void LateUpdate() {
         // Pauses looping theme music while the game is paused (timeScale 0) and resumes it when
         // time runs again.
         if (audioDevice.isPlaying & Time.timeScale == 0) {

@@ -100,7 +100,7 @@ public class LaserDoorEvent : MonoBehaviour
             EventEnd();
         }
     }
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (audioDevice.isPlaying && Time.timeScale == 0)
         {

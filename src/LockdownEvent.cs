@@ -101,7 +101,7 @@ public class LockdownEvent : MonoBehaviour
             EventEnd();
         }
     }
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (audioDevice.isPlaying && Time.timeScale == 0)
         {

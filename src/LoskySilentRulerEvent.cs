@@ -96,7 +96,7 @@ public class LoskySilentRulerEvent : MonoBehaviour
             EventEnd();
         }
     }
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (audioDevice.isPlaying && Time.timeScale == 0)
         {

@@ -89,7 +89,7 @@ public class MelanieDayOffEvent : MonoBehaviour
         }
     }
 
-    void FixedUpdate()
+    void LateUpdate()
     {
         // Pauses the event audio while the game is paused via timeScale and resumes it otherwise.
         if (audioDevice.isPlaying == true & Time.timeScale == 0) {

@@ -86,7 +86,7 @@ public class MovingDoorBroke : MonoBehaviour
         }
     }
 
-    void FixedUpdate()
+    void LateUpdate()
     {
         // Pauses the bell audio while timeScale is zero and resumes it when the game runs.
         if (audioDevice.isPlaying == true & Time.timeScale == 0)

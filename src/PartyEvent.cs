@@ -115,7 +115,7 @@ public class PartyEvent : MonoBehaviour
     /// <summary>
     /// Pauses this event's audio while time is stopped and resumes it once time runs again.
     /// </summary>
-    private void FixedUpdate()
+    private void LateUpdate()
     {
         if (audioDevice.isPlaying && Time.timeScale == 0f)
         {

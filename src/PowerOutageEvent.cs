@@ -135,10 +135,10 @@ public class PowerOutageEvent : MonoBehaviour
         }
     }
 
-    private void FixedUpdate()
+    private void LateUpdate()
     {
-        // Runs in FixedUpdate, which stops when timeScale is 0; the pause may therefore not happen
-        // until timeScale is above zero again.
+        // Runs in LateUpdate, which goes on while timeScale is 0, so the audio pauses with the
+        // game and resumes with it.
         if(audioDevice.isPlaying & Time.timeScale == 0f)
         {
             audioDevice.Pause();

@@ -47,7 +47,7 @@ public class RandomGeneratedChalkboardScript : MonoBehaviour
 
 
     /// <summary>
-    /// Fifteen indices are rolled even though only eight walls are given materials in Update.
+    /// One index is rolled for each of the fifteen walls.
     /// </summary>
     void Start()
     {
@@ -81,6 +81,13 @@ void Update()
         Wall6.material = Chalkboard[id6];
         Wall7.material = Chalkboard[id7];
         Wall8.material = Chalkboard[id8];
+        Wall9.material = Chalkboard[id9];
+        Wall10.material = Chalkboard[id10];
+        Wall11.material = Chalkboard[id11];
+        Wall12.material = Chalkboard[id12];
+        Wall13.material = Chalkboard[id13];
+        Wall14.material = Chalkboard[id14];
+        Wall15.material = Chalkboard[id15];
 
     }
 }

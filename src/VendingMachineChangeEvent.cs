@@ -270,7 +270,7 @@ public class VendingMachineChangeEvent : MonoBehaviour
     /// <summary>
     /// Pauses the bell while the game is paused (timeScale 0) and resumes it once time runs again.
     /// </summary>
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (audioDevice.isPlaying && Time.timeScale == 0)
         {

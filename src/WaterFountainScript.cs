@@ -16,9 +16,8 @@ public class WaterFountainScript : MonoBehaviour
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit raycastHit;
-			// Any collider named "WaterFountain" counts, not only this one, so the 15-unit
-			// distance check is what ties the click to this fountain.
-			if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.name == "WaterFountain" && Vector3.Distance(playerposition.position, this.transform.position) < 15 && player.stamina < 100)
+			// Only a click on this fountain counts, with the player within 15 units of it.
+			if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.name == "WaterFountain" && raycastHit.transform == this.transform && Vector3.Distance(playerposition.position, this.transform.position) < 15 && player.stamina < 100)
 			{
 				player.stamina = 100;
 			}

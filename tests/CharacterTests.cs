@@ -57,6 +57,14 @@ public class CharacterTests : CharacterScene
 		Run(0.1f);
 		Assert.Equal(new Vector3(-30f, 0f, 0f), Agent(Cirno).destination);
 
+		Player.transform.position = new Vector3(0f, 0f, 50f);
+		Run(0.1f);
+		Assert.Equal(25f, Agent(Cirno).speed);
+		Flood.started = true;
+		Run(0.1f);
+		Assert.Equal(19f, Agent(Cirno).speed);
+		Flood.started = false;
+
 		Player.transform.position = new Vector3(0f, 0f, 15f);
 		Run(0.1f);
 		Assert.True(Cirno.ReleasingPower && Cirno.animator.GetBool("ReleasingPower"));
@@ -175,6 +183,7 @@ public class CharacterTests : CharacterScene
 
 		Player.transform.position = Vector3.zero;
 		Input.ClickMouse();
+		Host.Frame(0.01f); // a rendered frame with no fixed step, as at high frame rates
 		Run(0.1f);
 		var wish = GameObject.Find("WishMenu(Clone)").GetComponent<WishButtonScript>();
 		Assert.Same(Gc, wish.gc);

@@ -214,8 +214,7 @@ public class StructureTests : SceneTest
 		var ruler = Add<RulerSpawnScript>();
 		(ruler.wanderer, ruler.location) = (selector, selector.transform);
 		Run(0.1f);
-		Assert.All(walls.Take(8), w => Assert.Contains(w.sharedMaterial, boards.Chalkboard));
-		Assert.All(walls.Skip(8), w => Assert.Null(w.sharedMaterial));
+		Assert.All(walls, w => Assert.Contains(w.sharedMaterial, boards.Chalkboard));
 		Assert.Single(items.Items, i => i.activeSelf);
 		Assert.Contains(ruler.transform.position - Vector3.up * 4f, selector.rulerLocation.Select(p => p.position));
 	}

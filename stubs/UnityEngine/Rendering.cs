@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: holds only what the scripts and a host need.
-// Rendering is not rebuilt: renderers, materials and settings only hold values, and the host
-// sets what the camera sees through Renderer.isVisible. The Animator records what it was told.
+// Rendering is not rebuilt: renderers, materials and settings only hold values (a renderer's
+// material is its own copy, as in Unity), and the host sets what the camera sees through
+// Renderer.isVisible. The Animator records what it was told.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,14 +16,30 @@ namespace UnityEngine
 
 		public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
 		public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out Vector2 v) ? v : new Vector2(0f, 0f);
+
+		internal Material Copy()
+		{
+			var copy = new Material { name = name + " (Instance)" };
+			foreach (KeyValuePair<string, Vector2> offset in offsets)
+				copy.offsets[offset.Key] = offset.Value;
+			return copy;
+		}
 	}
 
 	public class Renderer : Component
 	{
 		// Host: set to what the camera sees.
 		public bool isVisible { get; set; }
+		[NonSerialized] Material own;
 		public Material sharedMaterial { get; set; }
-		public Material material { get => sharedMaterial ??= new Material { name = "Default-Material" }; set => sharedMaterial = value; }
+
+		// As in Unity, reading material gives the renderer its own copy of the shared material,
+		// made anew whenever the shared material is not that copy.
+		public Material material
+		{
+			get => sharedMaterial is not null && sharedMaterial == own ? own : sharedMaterial = own = sharedMaterial?.Copy() ?? new Material { name = "Default-Material" };
+			set => sharedMaterial = value;
+		}
 	}
 
 	public class MeshRenderer : Renderer { }
