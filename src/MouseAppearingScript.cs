@@ -21,39 +21,39 @@ public class MouseAppearingScript : MonoBehaviour
         Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2, 0));
         // Each branch casts the same ray again; the result only differs by which tag or name
         // matches and the distance limit.
-        if (Physics.Raycast(ray, out var mdf_item) && mdf_item.collider.tag == "Door" & Vector3.Distance(playerTransform.position, mdf_item.transform.position) <= 15f)
+        if (Physics.Raycast(ray, out var hit) && hit.collider.tag == "Door" & Vector3.Distance(playerTransform.position, hit.transform.position) <= 15f)
         {
             MouseCursor.SetActive(true);
         }
-        else if (Physics.Raycast(ray, out mdf_item) && mdf_item.collider.tag == "Item" & Vector3.Distance(playerTransform.position, mdf_item.transform.position) <= 10f)
+        else if (Physics.Raycast(ray, out hit) && hit.collider.tag == "Item" & Vector3.Distance(playerTransform.position, hit.transform.position) <= 10f)
         {
             MouseCursor.SetActive(true);
         }
-        else if (Physics.Raycast(ray, out mdf_item) && mdf_item.collider.tag == "Notebook" & Vector3.Distance(playerTransform.position, mdf_item.transform.position) <= 10f)
+        else if (Physics.Raycast(ray, out hit) && hit.collider.tag == "Notebook" & Vector3.Distance(playerTransform.position, hit.transform.position) <= 10f)
         {
             MouseCursor.SetActive(true);
         }
-        else if (Physics.Raycast(ray, out mdf_item) && mdf_item.collider.tag == "Button" & Vector3.Distance(playerTransform.position, mdf_item.transform.position) <= 15f)
+        else if (Physics.Raycast(ray, out hit) && hit.collider.tag == "Button" & Vector3.Distance(playerTransform.position, hit.transform.position) <= 15f)
         {
             MouseCursor.SetActive(true);
         }
-        else if (Physics.Raycast(ray, out mdf_item) && mdf_item.collider.tag == "GreenLocker" & Vector3.Distance(playerTransform.position, mdf_item.transform.position) <= 10f)
+        else if (Physics.Raycast(ray, out hit) && hit.collider.tag == "GreenLocker" & Vector3.Distance(playerTransform.position, hit.transform.position) <= 10f)
         {
             MouseCursor.SetActive(true);
         }
-        else if (Physics.Raycast(ray, out mdf_item) && mdf_item.collider.name == "E4404" & Vector3.Distance(playerTransform.position, mdf_item.transform.position) <= 10f)
+        else if (Physics.Raycast(ray, out hit) && hit.collider.name == "E4404" & Vector3.Distance(playerTransform.position, hit.transform.position) <= 10f)
         {
             MouseCursor.SetActive(true);
         }
-        else if (Physics.Raycast(ray, out mdf_item) && mdf_item.collider.name == "Frannie the Fairy" & Vector3.Distance(playerTransform.position, mdf_item.transform.position) <= 10f)
+        else if (Physics.Raycast(ray, out hit) && hit.collider.name == "Frannie the Fairy" & Vector3.Distance(playerTransform.position, hit.transform.position) <= 10f)
         {
             MouseCursor.SetActive(true);
         }
-        else if (Physics.Raycast(ray, out mdf_item) && mdf_item.collider.name == "WaterFountain" & Vector3.Distance(playerTransform.position, mdf_item.transform.position) <= 15f)
+        else if (Physics.Raycast(ray, out hit) && hit.collider.name == "WaterFountain" & Vector3.Distance(playerTransform.position, hit.transform.position) <= 15f)
         {
             MouseCursor.SetActive(true);
         }
-        else if (Physics.Raycast(ray, out mdf_item) && mdf_item.collider.name == "Circuit Breaker" & Vector3.Distance(playerTransform.position, mdf_item.transform.position) <= 15f)
+        else if (Physics.Raycast(ray, out hit) && hit.collider.name == "Circuit Breaker" & Vector3.Distance(playerTransform.position, hit.transform.position) <= 15f)
         {
             MouseCursor.SetActive(true);
         }
