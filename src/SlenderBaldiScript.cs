@@ -253,11 +253,9 @@ public class SlenderBaldiScript : MonoBehaviour
         // ray.
         if (Physics.Raycast(transform.position+Vector3.up*2, fwd, out RaycastHit hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore))
         {
-            var ReHit = hit.transform;
-
             // A flash only stuns when he has a clear line to the player, is within 100 units, is
             // on screen and is not already stunned.
-            if(ReHit.tag == "Player" && (transform.position - player.position).magnitude <= 100 && Stunning == false && Visible == true)
+            if(hit.transform.tag == "Player" && (transform.position - player.position).magnitude <= 100 && Stunning == false && Visible == true)
             {
                 StunTimer = Random.Range(30f,40f);
             }

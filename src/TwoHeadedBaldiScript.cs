@@ -93,11 +93,9 @@ public class TwoHeadedBaldiScript : MonoBehaviour
         // Layer mask 3 and ignored triggers decide what can block its view.
         if (Physics.Raycast(transform.position+Vector3.up*2, fwd, out RaycastHit hit, Mathf.Infinity, 3, QueryTriggerInteraction.Ignore))
         {
-            var ReHit = hit.transform;
-
             // A call needs clear sight within 110 units, the 20 second cooldown spent and no name
             // tag active.
-            if(ReHit.tag == "Player" && (transform.position - player.position).magnitude <= 110 && tellCool <= 0 && playerScript.NameTagActive == false)
+            if(hit.transform.tag == "Player" && (transform.position - player.position).magnitude <= 110 && tellCool <= 0 && playerScript.NameTagActive == false)
             {
                 audioDevice.PlayOneShot(aud_OverHere);
                 // Only alerts the chaser when its script is active, with a strength of 1.
